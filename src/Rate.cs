@@ -99,7 +99,7 @@ public class Rating : MonoBehaviour {
 				sprite.spriteName = "bar_red";
 			}
 
-			if((i+1)/2 == ypos) {
+			if((i+1)/2 == ypos && i < 10) {
 				top5 = true;
 				sprite.spriteName = "bar_green";
 			}
