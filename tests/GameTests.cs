@@ -76,7 +76,7 @@ public class GameTests : Scenes {
 		Assert.Contains ("Popup/text: 1 ruby to get 1 letter!", Run ("click Help", "show"));
 		shown = Run ("click Yes", "show");
 		Assert.Contains ("Results: E____", shown);
-		Assert.Contains ("Words/" + wrong.gameObject.name, shown);
+		Assert.Contains ("Words/" + wrong.gameObject.name + ":", shown);
 		Assert.Contains ("Score: 8", shown);
 
 		for (int i = 0; i < 4; i++)

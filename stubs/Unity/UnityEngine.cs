@@ -347,6 +347,7 @@ namespace UnityEngine {
 					Object.Destroy (d.o);
 			}
 			keys.Clear ();
+			// A scene asked for in this frame is loaded and started at once.
 			if (pending != null)
 				Frame ();
 		}
