@@ -19,7 +19,7 @@ public class Letter : MonoBehaviour {
 	public void OnTip(int n){
 		if (n < 1)
 			return;
-		if (transform.parent != words.transform)
+		if (System.Array.IndexOf (results.arrResult, this) >= 0)
 			OnClickButton ();
 		transform.parent = results.transform;
 		results.Put (n - 1, this);

@@ -318,7 +318,7 @@ namespace UnityEngine {
 		}
 
 		static MonoBehaviour[] Running () {
-			return Object.FindObjectsOfType<MonoBehaviour> ().Where (b => b.enabled && !b.gameObject.destroyed).ToArray ();
+			return Object.FindObjectsOfType<MonoBehaviour> ().Where (b => b.enabled).ToArray ();
 		}
 
 		public static void Frame () {
