@@ -19,6 +19,7 @@ public class Clock : MonoBehaviour {
 		start = Time.timeSinceLevelLoad;
 		first = false;
 		stop = false;
+		label.color = Color.white;
 	}
 	
 	// Update is called once per frame

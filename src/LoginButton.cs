@@ -21,7 +21,7 @@ public class LoginButton : MonoBehaviour {
 		if (loadsucess == 0) {
 			elapsedTime = elapsedTime + Time.deltaTime;
 			if(elapsedTime >= waitTime){
-				StopCoroutine("loadGameInfo");
+				StopCoroutine("LoadHTML");
 				httpRequestGameInfo.Dispose();
 				httpRequestGameInfo  = null;
 				loadsucess = -1;
@@ -51,11 +51,11 @@ public class LoginButton : MonoBehaviour {
 			loadsucess = -2;
 			return;
 		}
-		StartCoroutine (LoadHTML (s));
+		StartCoroutine ("LoadHTML", s);
 	}
 
 	public IEnumerator LoadHTML(string t) {
-		string url = "http://scores.example/whothat2/query.php?U="+t;
+		string url = "http://scores.example/whothat2/query.php?U="+System.Uri.EscapeDataString(t);
 		warning.color = Color.green;
 		warning.text = "Loading...";
 		httpRequestGameInfo = new WWW (url);

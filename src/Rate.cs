@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using System.Collections;
@@ -36,7 +37,7 @@ public class Rating : MonoBehaviour {
 
 	public void Refresh(){
 		listUser = new ArrayList();
-		StartCoroutine(LoadHTML ());
+		StartCoroutine("LoadHTML");
 		loadsucess = 0;
 		elapsedTime = 0;
 		top5 = false;
@@ -50,7 +51,7 @@ public class Rating : MonoBehaviour {
 						load.text = "Loading...";
 						elapsedTime = elapsedTime + Time.deltaTime;
 						if (elapsedTime >= waitTime) {
-								StopCoroutine ("loadGameInfo");
+								StopCoroutine ("LoadHTML");
 								httpRequestGameInfo.Dispose ();
 								httpRequestGameInfo = null;
 								loadsucess = -1;
@@ -69,7 +70,7 @@ public class Rating : MonoBehaviour {
 	}
 
 	public IEnumerator LoadHTML() {
-		string url = "http://scores.example/whothat2/?U=" + PlayerPrefs.GetString ("KEY_NAME") + "&S=" + PlayerPrefs.GetInt ("KEY_SCORE");
+		string url = "http://scores.example/whothat2/?U=" + Uri.EscapeDataString (PlayerPrefs.GetString ("KEY_NAME")) + "&S=" + PlayerPrefs.GetInt ("KEY_SCORE");
 		httpRequestGameInfo = new WWW (url);
 		yield return httpRequestGameInfo;
 		if (httpRequestGameInfo != null && string.IsNullOrEmpty (httpRequestGameInfo.error)) {
@@ -78,8 +79,8 @@ public class Rating : MonoBehaviour {
 	}
 
 	private void ProcessData(string text){
+		string[] results = (text + " ... ...").Split ().Concat (new[] { PlayerPrefs.GetString("KEY_NAME"), string.Empty + PlayerPrefs.GetInt("KEY_SCORE") }).ToArray ();
 		text += " ... ... " + PlayerPrefs.GetString("KEY_NAME") + " " + PlayerPrefs.GetInt("KEY_SCORE");
-		string[] results = text.Split ();
 		you.text = "You : " + results [0];
 		Debug.Log ("text=" + text);
 		loadsucess = 1;

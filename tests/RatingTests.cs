@@ -43,14 +43,14 @@ public class RatingTests : Scenes {
 	public void LeaderboardShowsTopFiveAndThePlayer () {
 		Proxy (server);
 		PlayerPrefs.SetInt ("KEY_LOGIN", 1);
-		foreach (string player in new[] { "FIRST 60", "SECOND 50", "THIRD 40", "FOURTH 30", "FIFTH 20", "SIXTH 10" }) {
+		foreach (string player in new[] { "FIRST 60", "SECOND 50", "THIRD 40", "FOURTH 30", "FIFTH&CO 20", "SIXTH 10" }) {
 			PlayerPrefs.SetString ("KEY_NAME", player.Split ()[0]);
 			PlayerPrefs.SetInt ("KEY_SCORE", int.Parse (player.Split ()[1]));
 			Run ("click Rating", "wait 1", "click Menu");
 		}
 		Assert.Contains ("you: You : 6", Run ("click Rating", "wait 1", "show"));
 		GameObject rows = GameObject.Find ("root");
-		Assert.Equal ("1 FIRST 60 2 SECOND 50 3 THIRD 40 4 FOURTH 30 5 FIFTH 20 6 ... ... 6 SIXTH 10",
+		Assert.Equal ("1 FIRST 60 2 SECOND 50 3 THIRD 40 4 FOURTH 30 5 FIFTH&CO 20 6 ... ... 6 SIXTH 10",
 			string.Join (" ", rows.GetComponentsInChildren<UILabel> ().Select (l => l.text)));
 		Assert.Equal ("bar_red bar bar bar bar bar bar_green", string.Join (" ", rows.GetComponentsInChildren<UISprite> ().Select (s => s.spriteName)));
 

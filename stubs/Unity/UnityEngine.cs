@@ -80,11 +80,18 @@ namespace UnityEngine {
 
 		public void StartCoroutine (IEnumerator routine) {
 			if (routine.MoveNext ())
-				Engine.coroutines.Add ((this, routine));
+				Engine.coroutines.Add ((this, routine, null));
+		}
+
+		// Only a coroutine started by its method's name can be stopped by it.
+		public void StartCoroutine (string methodName, object value = null) {
+			IEnumerator routine = (IEnumerator)GetType ().GetMethod (methodName).Invoke (this, value == null ? null : new[] { value });
+			if (routine.MoveNext ())
+				Engine.coroutines.Add ((this, routine, methodName));
 		}
 
 		public void StopCoroutine (string methodName) {
-			Engine.coroutines.RemoveAll (c => c.routine.GetType ().Name.Contains ("<" + methodName + ">"));
+			Engine.coroutines.RemoveAll (c => c.owner == this && c.name == methodName);
 		}
 	}
 
@@ -297,7 +304,7 @@ namespace UnityEngine {
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static Dictionary<string, Action> scenes = new Dictionary<string, Action> ();
 		internal static Dictionary<string, Func<GameObject>> prefabs = new Dictionary<string, Func<GameObject>> ();
-		internal static List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)> ();
+		internal static List<(MonoBehaviour owner, IEnumerator routine, string name)> coroutines = new List<(MonoBehaviour, IEnumerator, string)> ();
 		internal static List<(Object o, float at)> destroys = new List<(Object, float)> ();
 		internal static HashSet<KeyCode> keys = new HashSet<KeyCode> ();
 
