@@ -78,16 +78,14 @@ namespace UnityEngine {
 	public class MonoBehaviour : Behaviour {
 		internal bool started;
 
-		public void StartCoroutine (IEnumerator routine) {
+		public void StartCoroutine (IEnumerator routine, string name = null) {
 			if (routine.MoveNext ())
-				Engine.coroutines.Add ((this, routine, null));
+				Engine.coroutines.Add ((this, routine, name));
 		}
 
 		// Only a coroutine started by its method's name can be stopped by it.
 		public void StartCoroutine (string methodName, object value = null) {
-			IEnumerator routine = (IEnumerator)GetType ().GetMethod (methodName).Invoke (this, value == null ? null : new[] { value });
-			if (routine.MoveNext ())
-				Engine.coroutines.Add ((this, routine, methodName));
+			StartCoroutine ((IEnumerator)GetType ().GetMethod (methodName).Invoke (this, value == null ? null : new[] { value }), methodName);
 		}
 
 		public void StopCoroutine (string methodName) {
