@@ -10,7 +10,7 @@ public class Clock : MonoBehaviour {
 	private int num=30;
 	public bool stop;
 
-	// Use this for initializatieon
+	// Use this for initialization
 	void Start () {
 		Reset ();
 	}
