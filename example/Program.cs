@@ -141,7 +141,7 @@ public static class Program {
 		image.results.image = image;
 		image.words = Add<Words> ("Words", null);
 		image.words.letters = new Letter[14];
-		for (int i = 0; i < 14; i++) {
+		for (int i = 0; i < image.words.letters.Length; i++) {
 			Letter tile = image.words.letters[i] = Add<Letter> ("t" + (i + 1), image.words.gameObject);
 			tile.label = tile.gameObject.AddComponent<UILabel> ();
 			tile.words = image.words;
